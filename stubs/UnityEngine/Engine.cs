@@ -110,8 +110,9 @@ namespace UnityEngine
             var all = Live<Collider2D>();
             var overlapping = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < all.Count; i++)
-                for (int j = 0; j < all.Count; j++)
-                    if (all[i].gameObject != all[j].gameObject && all[i].Overlaps(all[j].Min, all[j].Max)) overlapping.Add((all[i], all[j]));
+                for (int j = i + 1; j < all.Count; j++)
+                    if (all[i].gameObject != all[j].gameObject && all[i].Overlaps(all[j].Min, all[j].Max))
+                        overlapping.UnionWith(new[] { (all[i], all[j]), (all[j], all[i]) });
             foreach (var (to, other) in overlapping.Except(touching)) Tell(to, other, "Enter");
             foreach (var (to, other) in touching.Except(overlapping)) Tell(to, other, "Exit");
             touching = overlapping;
