@@ -72,8 +72,8 @@ namespace UnityEngine
 
     public class Transform : Component
     {
-        Vector3 world;
-        Transform up;
+        Vector3 worldPosition;
+        Transform parentTransform;
         internal readonly List<Transform> children = new List<Transform>();
 
         public Vector3 localScale { get; set; } = new Vector3(1, 1, 1);
@@ -81,11 +81,11 @@ namespace UnityEngine
         // World position; the children move with it.
         public Vector3 position
         {
-            get => world;
+            get => worldPosition;
             set
             {
-                var step = value - world;
-                world = value;
+                var step = value - worldPosition;
+                worldPosition = value;
                 foreach (var child in children) child.position += step;
             }
         }
@@ -93,12 +93,12 @@ namespace UnityEngine
         // Setting it keeps the world position.
         public Transform parent
         {
-            get => up;
+            get => parentTransform;
             set
             {
-                up?.children.Remove(this);
-                up = value;
-                up?.children.Add(this);
+                parentTransform?.children.Remove(this);
+                parentTransform = value;
+                parentTransform?.children.Add(this);
             }
         }
     }
