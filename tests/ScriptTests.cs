@@ -7,10 +7,10 @@ using Xunit;
 // The world, Time, Input and HUD.Instance are shared, so the tests run one at a time, each from an empty world.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// One test for each job of shared/JOBS.md, in its order, each building its scene with the example's Level.
-public class JobTests
+// One test for each thing the scripts do, each building its scene with the example's Level.
+public class ScriptTests
 {
-    public JobTests() => World.Clear();
+    public ScriptTests() => World.Clear();
 
     static void Frames(int count, params string[] keys)
     {
